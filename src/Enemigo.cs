@@ -78,12 +78,9 @@ namespace UnityStandardAssets._2D
                 direccionPersonaje = -1;
             }
 
-            direccionMov.Scale(new Vector3(m_MaxSpeed, m_MaxSpeed, m_MaxSpeed));
-
             Move(direccionMov);
 
-            // Within 0.1 units of the target, the patrol swaps to the other end. A threshold
-            // smaller than one step's travel would never be met.
+            // Within 0.1 units of the target, the patrol swaps to the other end.
             if (dist <= 0.1)
             {
                 if (Vector3.Distance(posDestino, posFinal) < 0.1)

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace UnityStandardAssets._2D
 {
     /// <summary>
-    /// One animal form, chosen by tipo (ABUELO 0, BABOSA 1, OSO 2, GALLINA 3). Only the form with
+    /// One animal form, chosen by tipo (ABUELO 0, BABOSA 1, GALLINA 2, OSO 3). Only the form with
     /// enable set runs its physics step and receives input.
     /// </summary>
     public class PlatformerCharacter2D : MonoBehaviour
@@ -64,8 +64,8 @@ namespace UnityStandardAssets._2D
 
         int ABUELO = 0;
         int BABOSA = 1;
-        int OSO = 2;
-        int GALLINA = 3;
+        int OSO = 3;
+        int GALLINA = 2;
 
         bool herido = false;
         float tiempoHeridoReset = 1f;

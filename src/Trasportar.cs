@@ -32,7 +32,7 @@ namespace UnityStandardAssets._2D {
 
 				// Player and camera move only once the screen is fully black.
 				other.gameObject.transform.position = t.position;
-				Camera.current.GetComponent<CamaraMia>().cambiarPos(t);
+				Camera.main.GetComponent<CamaraMia>().cambiarPos(t);
 
 				yield return StartCoroutine (fader.fadeToClear ());
 			}
