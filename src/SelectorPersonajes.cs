@@ -206,6 +206,7 @@ namespace UnityStandardAssets._2D {
 			if (cambiarCancion) {
 				// Keeps fading out until silent; only then is the clip swapped and faded back in.
 				bajarVolumen = true;
+				subirVolumen = false;
 			}
 
 			if (subirVolumen) {
